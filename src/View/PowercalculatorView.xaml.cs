@@ -1,6 +1,7 @@
 using CalsaNix.Model;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -18,7 +19,7 @@ namespace CalsaNix.View
         ExtensionView extensionView = new ExtensionView();
         CalsaNix.ViewModel.PowerCalculatorViewModel viewModel = new CalsaNix.ViewModel.PowerCalculatorViewModel();
         create_extension_dictionary createextdic = new create_extension_dictionary();
-        public Dictionary<string, CalsaNix.ViewModel.Extensions> extensions = new Dictionary<string, ViewModel.Extensions>();
+        public Dictionary<string, Extensions> extensions = new Dictionary<string, Extensions>();
         public PowerCalculatorView()
         {
             InitializeComponent();
@@ -32,11 +33,8 @@ namespace CalsaNix.View
     .Where(a => a.applicationType != null && typeof(Application).IsAssignableFrom(a.applicationType))
     .Select(a => a.item)
     .FirstOrDefault();
-            // Requires a path at least ten segments deep; the icon is expected at that tenth
-            // folder plus /images/warn.ico.
-            string[] filename = caller2.Location.Replace("\\", "/").Split('/');
-            string warn = filename[0] + "/" + filename[1] + "/" + filename[2] + "/" + filename[3] + "/" + filename[4] +
-                "/" + filename[5] + "/" + filename[6] + "/" + filename[7] + "/" + filename[8] + "/" + filename[9] + "/images/warn.ico";
+            // The icon is expected in the exe's folder plus /images/warn.ico.
+            string warn = Path.GetDirectoryName(caller2.Location) + "/images/warn.ico";
             
             // Both warning images share the same icon path.
             warnmodule.Source = (ImageSource)new ImageSourceConverter().ConvertFromString(warn);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using CalsaNix.Model;
 
 namespace CalsaNix.ViewModel
 {
