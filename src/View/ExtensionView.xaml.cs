@@ -49,6 +49,9 @@ namespace CalsaNix.View
                 extensionInfo = PowerCalculatorViewModel.getextensions;
                 extensionViewModel = new CalsaNix.ViewModel.ExtensionViewModel(false, false, extensionInfo);
                 powerCalculationViewModel = SaveandGetViewModel.powerCalculationViewModel;
+                // Clear Combobox Item each time a new extension is chosen, before chosenextension
+                // changes, so the old count is taken off at the old extension's power.
+                Number.Items.Clear();
                 // Choose Extensions
                 chosenextension = Extension.SelectedValue.ToString();
                 // Catches only NullReferenceException; an unknown key in the dictionary lookup
@@ -56,8 +59,6 @@ namespace CalsaNix.View
                 powerCalculationViewModel.UsedExtenions(chosenextension);
                 // Knowing extension and knowing how much modules are maximal. defining combobox item count
                 maxmodule = extensionInfo[chosenextension].Maxmoduleonnode;
-                // Clear Combobox Item each time a new extension is chosen.
-                Number.Items.Clear();
                 // Counts run from 1 to Maxmoduleonnode; a maximum of 4 offers 1, 2, 3, 4, and zero
                 // offers nothing.
                 for (int j = 0; j < maxmodule; j++)
