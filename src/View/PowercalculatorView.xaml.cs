@@ -27,14 +27,14 @@ namespace CalsaNix.View
             viewModel.startup(viewModel);
             // Finds the entry assembly whose name plus ".App" resolves to an Application subclass,
             // to locate the icon file.
-            var caller2 = AppDomain.CurrentDomain.GetAssemblies()
+            var entryAssembly = AppDomain.CurrentDomain.GetAssemblies()
     .Where(item => item.EntryPoint != null)
     .Select(item => new { item, applicationType = item.GetType(item.GetName().Name + ".App") })
     .Where(a => a.applicationType != null && typeof(Application).IsAssignableFrom(a.applicationType))
     .Select(a => a.item)
     .FirstOrDefault();
             // The icon is expected in the exe's folder plus /images/warn.ico.
-            string warn = Path.GetDirectoryName(caller2.Location) + "/images/warn.ico";
+            string warn = Path.GetDirectoryName(entryAssembly.Location) + "/images/warn.ico";
             
             // Both warning images share the same icon path.
             warnmodule.Source = (ImageSource)new ImageSourceConverter().ConvertFromString(warn);
