@@ -22,7 +22,7 @@ namespace CalsaNix.View
         /// Set after the first count is chosen, so selecting a count adds a new extension row only
         /// once per row.
         /// </summary>
-        bool Flag = false;
+        bool nextrowadded = false;
         /// <summary>
         /// Starts at zero, so the first selection counts fully: picking 3 gives a delta of 3.
         /// </summary>
@@ -99,12 +99,12 @@ namespace CalsaNix.View
             // Needs chosenextension to be set, which happens only after an extension has been
             // picked in this row.
             powerCalculationViewModel.ListViewInfo(extensionInfo[chosenextension].Powerextbus_mw, modulecount);
-            if (!Flag)
+            if (!nextrowadded)
             {
                 powerCalculationViewModel.AddUserControl(true, false);
             }
 
-            Flag = true;
+            nextrowadded = true;
         }
     }
 }
