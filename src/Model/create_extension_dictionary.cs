@@ -48,12 +48,12 @@ namespace CalsaNix.Model
             {
                 // Convert.ToInt32(null) returns 0, so a missing attribute reads as 0. Non-numeric
                 // text throws FormatException.
-                Extensions np = new Extensions(elem.Attributes["Name"]?.InnerText, Convert.ToInt32(elem.Attributes["Artnr"]?.InnerText), Convert.ToInt32(elem.Attributes["Powerextbus_mw"]?.InnerText), Convert.ToInt32(elem.Attributes["Maxmoduleonnode"]?.InnerText));
+                Extensions extension = new Extensions(elem.Attributes["Name"]?.InnerText, Convert.ToInt32(elem.Attributes["Artnr"]?.InnerText), Convert.ToInt32(elem.Attributes["Powerextbus_mw"]?.InnerText), Convert.ToInt32(elem.Attributes["Maxmoduleonnode"]?.InnerText));
                 // Entries with any zero field or an empty name are skipped.
-                if (np.Maxmoduleonnode != 0 && np.Powerextbus_mw != 0 && np.Artnr != 0 && np.Name != "")
+                if (extension.Maxmoduleonnode != 0 && extension.Powerextbus_mw != 0 && extension.Artnr != 0 && extension.Name != "")
                 {
                     // Add throws on a duplicate name.
-                    Extmodules.Add(elem.Attributes["Name"]?.InnerText, np);
+                    Extmodules.Add(elem.Attributes["Name"]?.InnerText, extension);
                 }
             }
 
